@@ -1,0 +1,220 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using Microsoft.Win32;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace OrbitApp
+{
+    internal static class App
+    {
+        private static readonly SHA1 sha1 = SHA1.Create();
+        private static readonly RSACryptoServiceProvider rsa = new RSACryptoServiceProvider(384);
+
+        private static Process process;
+        private static FileVersionInfo version;
+        private static string directory;
+        private static string fileName;
+
+        private static readonly string rsaPublicKey = "<RSAKeyValue><Modulus>ogSzO4Fqk2Qn411ZDfT3VnPneaGVXHx2+iCtWO4E7tAB8j+jaVEvWxSJ29kELhLp</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>";
+        private static readonly string registryKeyPath = @"SOFTWARE\Lanveria";
+
+        public static Process Process
+        {
+            get { return process ?? (process = Process.GetCurrentProcess()); }
+        }
+
+        public static string FileName
+        {
+            get { return fileName ?? (fileName = Process.MainModule.FileName); }
+        }
+
+        public static string Directory
+        {
+            get { return directory ?? (directory = Path.GetDirectoryName(FileName)); }
+        }
+
+        public static FileVersionInfo Version
+        {
+            get { return version ?? (version = Process.MainModule.FileVersionInfo); }
+        }
+        public static string WebSite = "http://vendor-site.example";
+
+        public static string DeviceId;
+
+        public static void Init()
+        {
+            Utils.SetCurrentDirectory();
+            Utils.SetEnglishAsDefaultCulture();
+            rsa.FromXmlString(rsaPublicKey);
+
+            Control.CheckForIllegalCrossThreadCalls = false;
+        }
+
+        public static string ReadActivationCodeFromRegistry(string productId)
+        {
+            RegistryKey rk = Registry.CurrentUser.OpenSubKey(registryKeyPath);
+            if (rk == null)
+                return null;
+
+            object value = rk.GetValue(productId, null);
+            if (value == null)
+                return null;
+
+            return value.ToString();
+        }
+
+        public static void WriteActivationCodeToRegistry(string serial, string activationCode)
+        {
+            string productId = serial.Substring(0, 4);
+
+            RegistryKey rk = Registry.CurrentUser.CreateSubKey(registryKeyPath);
+            rk.SetValue(productId, serial + activationCode, RegistryValueKind.String);
+        }
+
+        public static bool IsValidCourseConfig(string text)
+        {
+            if (string.IsNullOrEmpty(text))
+                return false;
+
+            if (!text.Contains("\r\n"))
+                return false;
+
+            string fileInfo = text.Substring(0, text.LastIndexOf('\r'));
+            string signText = text.Substring(text.LastIndexOf('\n') + 1);
+            byte[] signedHashValue = Convert.FromBase64String(signText);
+            byte[] hashValue = sha1.ComputeHash(Encoding.UTF8.GetBytes(fileInfo));
+            return rsa.VerifyHash(hashValue, "SHA1", signedHashValue);
+        }
+
+        public static Course[] SearchDrives()
+        {
+            Thread.Sleep(100);
+            var onlines = new List<Course>();
+            DriveInfo[] drives = DriveInfo.GetDrives();
+            foreach (DriveInfo drive in drives)
+            {
+                if (!drive.IsReady)
+                    continue;
+
+                AddCourse(drive.RootDirectory.FullName, ref onlines);
+
+                string lanveriaDir = drive.RootDirectory.FullName + "Lanveria";
+                if (!System.IO.Directory.Exists(lanveriaDir))
+                    continue;
+
+                string[] roots = System.IO.Directory.GetDirectories(lanveriaDir, "*", SearchOption.TopDirectoryOnly);
+                foreach (string root in roots)
+                {
+                    AddCourse(root + @"\", ref onlines);
+                }
+            }
+
+            return onlines.ToArray();
+        }
+
+        public static string GetEBookFileName(string root)
+        {
+            if (!System.IO.Directory.Exists(root))
+                return null;
+
+            string[] ebooks = System.IO.Directory.GetFiles(root, "*.ebook", SearchOption.TopDirectoryOnly);
+            if (ebooks.Length < 1)
+                return null;
+
+            return ebooks[0];
+        }
+
+        public static string GetAutoRunFileName(string root)
+        {
+            string extraDir = root + "Extra";
+            if (!System.IO.Directory.Exists(extraDir))
+                return null;
+
+            string[] exes = System.IO.Directory.GetFiles(extraDir, "*.exe", SearchOption.TopDirectoryOnly);
+            if (exes.Length < 1)
+                return null;
+
+            return exes[0];
+        }
+
+        public static void AddCourse(string root, ref List<Course> courses)
+        {
+            string player = GetAutoRunFileName(root);
+            string eBook = GetEBookFileName(root);
+            if (player == null)
+            {
+                if (eBook == null)
+                {
+                    return;
+                }
+
+                player = eBook;
+            }
+
+            string playerFileName = Path.GetFileName(player);
+            string playerName = Path.GetFileNameWithoutExtension(player);
+            string configFileName = Directory + "\\Courses\\" + playerName + ".txt";
+            if (!File.Exists(configFileName))
+            {
+                playerFileName = Path.GetFileName(eBook);
+                playerName = Path.GetFileNameWithoutExtension(eBook);
+                configFileName = Directory + "\\Courses\\" + playerName + ".txt";
+            }
+
+            if (!File.Exists(configFileName))
+                return;
+
+            string fileContent = File.ReadAllText(configFileName);
+            if (!IsValidCourseConfig(fileContent))
+            {
+                MessageBox.Show("فایل تنظیمات خراب است" + "\r\n" + player);
+                Environment.Exit(0);
+            }
+            else
+            {
+                var course = new Course(fileContent, playerFileName);
+                if (IsEBook(playerFileName))
+                {
+                    course.Autorun = root + playerFileName;
+                    course.PlayerFileName = @"Redistributes\TelsadexEbookReader\Bin\EbookReader.exe";
+                }
+                else
+                {
+                    course.PlayerFileName = @"vlc\vlc.exe";
+                    course.MovieDirectory = root + @"Extra\engine\movies";
+                    course.BackgroundFileName = root + @"Extra\engine\images\GUI.png";
+                }
+
+                if (!courses.Contains(course))
+                {
+                    courses.Add(course);
+                }
+            }
+        }
+
+        public static bool IsEBook(string fileName)
+        {
+            return System.IO.Path.GetExtension(fileName).Equals(".ebook", StringComparison.OrdinalIgnoreCase);
+        }
+
+        public static void InstallPdfReader()
+        {
+            string pgfDir = System.IO.Path.Combine(Environment.CurrentDirectory, @"Redistributes\PDF Library");
+            string pgfExeFileName = System.IO.Path.Combine(pgfDir, "PdfLibrary.exe");
+            var pgfStartInfo = new ProcessStartInfo
+            {
+                FileName = pgfExeFileName,
+                WorkingDirectory = pgfDir
+            };
+
+            Process.Start(pgfStartInfo).WaitForExit();
+        }
+
+    }
+}
