@@ -31,7 +31,7 @@ namespace OrbitApp
 
         public static string FileName
         {
-            get { return fileName ?? (fileName = Process.MainModule.FileName); }
+            get { return fileName ?? (fileName = Application.ExecutablePath); }
         }
 
         public static string Directory
@@ -87,9 +87,17 @@ namespace OrbitApp
 
             string fileInfo = text.Substring(0, text.LastIndexOf('\r'));
             string signText = text.Substring(text.LastIndexOf('\n') + 1);
-            byte[] signedHashValue = Convert.FromBase64String(signText);
             byte[] hashValue = sha1.ComputeHash(Encoding.UTF8.GetBytes(fileInfo));
-            return rsa.VerifyHash(hashValue, "SHA1", signedHashValue);
+            try
+            {
+                // A last line that is not a signature of the key's length throws rather than failing.
+                byte[] signedHashValue = Convert.FromBase64String(signText);
+                return rsa.VerifyHash(hashValue, CryptoConfig.MapNameToOID("SHA1"), signedHashValue);
+            }
+            catch (Exception ex) when (ex is FormatException || ex is CryptographicException || ex is IndexOutOfRangeException)
+            {
+                return false;
+            }
         }
 
         public static Course[] SearchDrives()

@@ -83,7 +83,7 @@ namespace OrbitApp.Forms
 
         private void HideWait()
         {
-            formWait.Hide();
+            formWait.Invoke(new Action(formWait.Hide));
         }
     }
 }
