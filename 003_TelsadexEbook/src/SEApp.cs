@@ -282,14 +282,14 @@ namespace Telsadex.Ebook
 
 		public bool FullView
 		{
-			get { return EngineApp.GetProperty(SEEngineProperty.FullScreen, true); }
-			set { EngineApp.SetProperty(SEEngineProperty.FullScreen, value); }
+			get { return EngineApp.GetProperty(SEEngineProperty.FullView, true); }
+			set { EngineApp.SetProperty(SEEngineProperty.FullView, value); }
 		}
 
 		public bool FullScreen
 		{
-			get { return EngineApp.GetProperty(SEEngineProperty.FullView, true); }
-			set { EngineApp.SetProperty(SEEngineProperty.FullView, value); }
+			get { return EngineApp.GetProperty(SEEngineProperty.FullScreen, true); }
+			set { EngineApp.SetProperty(SEEngineProperty.FullScreen, value); }
 		}
 
 		public bool SkinVisible
@@ -529,7 +529,7 @@ namespace Telsadex.Ebook
 			}
 		}
 
-		public bool IsCommentSubjectEnabled { get { return this.EngineApp.IsCommandEnabled(SEEngineCommand.CommentTimeBox); } }
+		public bool IsCommentSubjectEnabled { get { return this.EngineApp.IsCommandEnabled(SEEngineCommand.CommentSubjectBox); } }
 		public string CommentSubject
 		{
 			get { return EngineApp.GetProperty(SEEngineProperty.CommentSubject); }

@@ -31,7 +31,7 @@ namespace Telsadex.Ebook.Creator
         {
             get
             {
-                return EngineApp.GetProperty<bool>(SEEngineProperty.CommonTaskPaneVisible, true);
+                return EngineApp.GetProperty(SEEngineProperty.CommonTaskPaneVisible, true);
             }
             set
             {
@@ -42,35 +42,35 @@ namespace Telsadex.Ebook.Creator
         {
             get
             {
-                return new Version(EngineApp.GetProperty<string>(SEEngineProperty.CreatorVersion, "0.0.0.0"));
+                return new Version(EngineApp.GetProperty(SEEngineProperty.CreatorVersion, "0.0.0.0"));
             }
         }
         public string CreatorLicenseeEdition
         {
             get
             {
-                return EngineApp.GetProperty<string>(SEEngineProperty.CreatorLicenseeEdition, string.Empty);
+                return EngineApp.GetProperty(SEEngineProperty.CreatorLicenseeEdition, string.Empty);
             }
         }
         public string CreatorLicenseeId
         {
             get
             {
-                return EngineApp.GetProperty<string>(SEEngineProperty.CreatorLicenseeId, string.Empty);
+                return EngineApp.GetProperty(SEEngineProperty.CreatorLicenseeId, string.Empty);
             }
         }
         public string CreatorLicenseeName
         {
             get
             {
-                return EngineApp.GetProperty<string>(SEEngineProperty.CreatorLicenseeName, string.Empty);
+                return EngineApp.GetProperty(SEEngineProperty.CreatorLicenseeName, string.Empty);
             }
         }
         public string CreatorLicenseeTokenId
         {
             get
             {
-                return EngineApp.GetProperty<string>(SEEngineProperty.CreatorLicenseeTokenId, string.Empty);
+                return EngineApp.GetProperty(SEEngineProperty.CreatorLicenseeTokenId, string.Empty);
             }
         }
 
@@ -192,7 +192,7 @@ namespace Telsadex.Ebook.Creator
         {
             get
             {
-                return EngineApp.GetProperty<bool>(SEEngineProperty.OpenLastProjectOnStartup, false);
+                return EngineApp.GetProperty(SEEngineProperty.OpenLastProjectOnStartup, false);
             }
             set
             {
@@ -203,7 +203,7 @@ namespace Telsadex.Ebook.Creator
         {
             get
             {
-                return EngineApp.GetProperty<bool>(SEEngineProperty.AutoSave, false);
+                return EngineApp.GetProperty(SEEngineProperty.AutoSave, false);
             }
             set
             {
@@ -214,7 +214,7 @@ namespace Telsadex.Ebook.Creator
         {
             get
             {
-                return EngineApp.GetProperty<bool>(SEEngineProperty.AutoCheckUpdate, false);
+                return EngineApp.GetProperty(SEEngineProperty.AutoCheckUpdate, false);
             }
             set
             {
