@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using OrbitApp;
@@ -99,6 +102,21 @@ namespace Tests
                 Assert.Equal(new[] { "Book one", "Book two" }, buttons.Select(b => b.Text));
                 Assert.Same(courses[1], buttons[1].Tag);
             }
+        }
+
+        [Fact]
+        public void WaitFormIsHiddenWhenTheSearchEndsBeforeItHasOpened()
+        {
+            var form = (FormCourse)FormatterServices.GetUninitializedObject(typeof(FormCourse));
+            var wait = new FormWait();
+            var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            typeof(FormCourse).GetField("formWait", flags).SetValue(form, wait);
+            typeof(FormCourse).GetField("formWaitShown", flags)?.SetValue(form, new ManualResetEvent(false));
+
+            typeof(FormCourse).GetMethod("ShowWait", flags).Invoke(form, null);
+            typeof(FormCourse).GetMethod("HideWait", flags).Invoke(form, null);
+
+            Assert.False(wait.Visible);
         }
 
         [Fact]

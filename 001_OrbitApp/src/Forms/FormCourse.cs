@@ -11,6 +11,7 @@ namespace OrbitApp.Forms
         private readonly Course[] Courses;
         private readonly FormCourseSelect formCourseSelect;
         private readonly FormWait formWait = new FormWait();
+        private readonly ManualResetEvent formWaitShown = new ManualResetEvent(false);
         public FormCourse()
         {
             InitializeComponent();
@@ -78,11 +79,13 @@ namespace OrbitApp.Forms
         private void ShowWait()
         {
             formWait.Icon = Icon;
+            formWait.Shown += (_, _) => formWaitShown.Set();
             new Thread(() => formWait.ShowDialog()) { IsBackground = true }.Start();
         }
 
         private void HideWait()
         {
+            formWaitShown.WaitOne();
             formWait.Invoke(new Action(formWait.Hide));
         }
     }
