@@ -39,6 +39,17 @@ namespace Tests
             Assert.False(SEConvert.ToBoolean((XAttribute)null, false));
             Assert.Equal(new System.Windows.Size(800, 600), SEConvert.ToSize("800,600"));
             Assert.Throws<IndexOutOfRangeException>(() => SEConvert.ToSize("800"));
+
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(new System.Windows.Point(10.5, 20), SEConvert.ToPoint("10.5,20"));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

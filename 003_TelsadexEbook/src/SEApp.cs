@@ -221,15 +221,15 @@ namespace Telsadex.Ebook
 		public Point Position
 		{
 			get { return SEConvert.ToPoint(this.EngineApp.GetProperty(SEEngineProperty.Position, "0,0")); }
-			set { this.EngineApp.SetProperty(SEEngineProperty.Position, value); }
+			set { this.EngineApp.SetProperty(SEEngineProperty.Position, value.ToString(CultureInfo.InvariantCulture)); }
 		}
 
 		public Size Size
 		{
 			// The fallback is the control's current actual size, so before layout this falls back
 			// to 0,0.
-			get { return SEConvert.ToSize(this.EngineApp.GetProperty(SEEngineProperty.Size, new Size(this.MainControl.ActualWidth, this.MainControl.ActualHeight).ToString())); }
-			set { this.EngineApp.SetProperty(SEEngineProperty.Size, value.ToString()); }
+			get { return SEConvert.ToSize(this.EngineApp.GetProperty(SEEngineProperty.Size, new Size(this.MainControl.ActualWidth, this.MainControl.ActualHeight).ToString(CultureInfo.InvariantCulture))); }
+			set { this.EngineApp.SetProperty(SEEngineProperty.Size, value.ToString(CultureInfo.InvariantCulture)); }
 		}
 
 		public bool IsEffect3dEnabled
@@ -262,9 +262,9 @@ namespace Telsadex.Ebook
 			set { EngineApp.SetProperty(SEEngineProperty.NavigationPaneLock, value); }
 		}
 
-		public bool NavigationPaneWidth
+		public uint NavigationPaneWidth
 		{
-			get { return EngineApp.GetProperty(SEEngineProperty.NavigationPaneWidth, true); }
+			get { return EngineApp.GetProperty(SEEngineProperty.NavigationPaneWidth, 0u); }
 			set { EngineApp.SetProperty(SEEngineProperty.NavigationPaneWidth, value); }
 		}
 
@@ -371,7 +371,7 @@ namespace Telsadex.Ebook
 			set { EngineApp.SetProperty(SEEngineProperty.Culture, value); }
 		}
 
-		public string DocumentFile { get { return EngineApp.GetProperty(SEEngineProperty.DocumentFile, "en-us"); } }
+		public string DocumentFile { get { return EngineApp.GetProperty(SEEngineProperty.DocumentFile, string.Empty); } }
 		public string DocumentLink
 		{
 			get { return EngineApp.GetProperty(SEEngineProperty.DocumentLink); }
@@ -436,7 +436,7 @@ namespace Telsadex.Ebook
 				// Prefers the frame client element found at load time; before loading, or when
 				// none exists, the main control's size is the default.
 				FrameworkElement frameClientElement = (this.EbookFrameClient != null) ? this.EbookFrameClient.FrameClientElement : this.MainControl;
-				return SEConvert.ToSize(EngineApp.GetProperty(SEEngineProperty.Size, new Size(frameClientElement.ActualWidth, frameClientElement.ActualHeight).ToString()));
+				return SEConvert.ToSize(EngineApp.GetProperty(SEEngineProperty.Size, new Size(frameClientElement.ActualWidth, frameClientElement.ActualHeight).ToString(CultureInfo.InvariantCulture)));
 			}
 		}
 
@@ -952,25 +952,25 @@ namespace Telsadex.Ebook
 		public void ExportFiles(string[] links)
 		{
 			SEEngineMethodParameters parameters = new SEEngineMethodParameters();
-			// Parameters build up across the loop, so the n-th call sends Link0 through Link(n-1)
-			// and the engine is invoked once per link. An empty array means no call at all.
+			// All links go in one call as Link0 through Link(n-1). An empty array means no call at all.
 			for (int i = 0; i < links.Length; i++)
 			{
 				parameters["Link" + i.ToString()] = links[i];
-				this.EngineApp.InvokeMethod(SEEngineMethod.ExportFiles, parameters);
 			}
+			if (links.Length > 0)
+				this.EngineApp.InvokeMethod(SEEngineMethod.ExportFiles, parameters);
 		}
 
 		public void PrintFiles(string[] links)
 		{
 			SEEngineMethodParameters parameters = new SEEngineMethodParameters();
-			// Parameters build up in the same way as ExportFiles, with one PrintFiles call made
-			// for each added link.
+			// Parameters are sent in the same way as ExportFiles, in one PrintFiles call.
 			for (int i = 0; i < links.Length; i++)
 			{
 				parameters["Link" + i.ToString()] = links[i];
-				this.EngineApp.InvokeMethod(SEEngineMethod.PrintFiles, parameters);
 			}
+			if (links.Length > 0)
+				this.EngineApp.InvokeMethod(SEEngineMethod.PrintFiles, parameters);
 		}
 
 		public static void SetAutoToolTip(UIElement element, bool value)

@@ -79,10 +79,6 @@ namespace Telsadex.Ebook
                 case SEEngineCommand.ZoomActualSize:
                     break;
                 case SEEngineCommand.ZoomFitPage:
-                    // Binds fit-page to the media position in the same way as the timer box.
-                    // InitTextBinding only acts on TextBlock, TextBox or Label, so it does nothing
-                    // on other controls.
-                    InitTextBinding(element, "MediaPosition", "IsMediaOpen", BindingMode.OneWay);
 					break;
 				case SEEngineCommand.VolumeSlider:
 					if (element is Slider)

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml.Linq;
 using System.Windows;
 using System.Windows.Media;
@@ -12,13 +13,13 @@ namespace Telsadex.Ebook
     public static class SEConvert
     {
         /// <summary>
-        /// Expects "width,height", such as "800,600"; parsing uses the current culture, and a
+        /// Expects "width,height", such as "800,600"; parsing uses the invariant culture, and a
         /// missing part or bad number throws.
         /// </summary>
         public static Size ToSize(string strSize)
         {
             string[] strs = strSize.Split(new char[] { ',' });
-            return new Size(double.Parse(strs[0]), double.Parse(strs[1]));
+            return new Size(double.Parse(strs[0], CultureInfo.InvariantCulture), double.Parse(strs[1], CultureInfo.InvariantCulture));
         }
 
         /// <summary>
@@ -27,7 +28,7 @@ namespace Telsadex.Ebook
         public static Point ToPoint(string strSize)
         {
             string[] strs = strSize.Split(new char[] { ',' });
-            return new Point(double.Parse(strs[0]), double.Parse(strs[1]));
+            return new Point(double.Parse(strs[0], CultureInfo.InvariantCulture), double.Parse(strs[1], CultureInfo.InvariantCulture));
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows;
 
 namespace Telsadex.Ebook
@@ -91,8 +92,8 @@ namespace Telsadex.Ebook
             newSize.Height = Math.Round(newSize.Height * dpiY);
 
             var commandText = string.Empty;
-            commandText = commandText + string.Format("{0}={1};", SEEngineProperty.SkinClientLocation, newLocation);
-            commandText = commandText + string.Format("{0}={1};", SEEngineProperty.SkinClientSize, newSize);
+            commandText = commandText + string.Format(CultureInfo.InvariantCulture, "{0}={1};", SEEngineProperty.SkinClientLocation, newLocation);
+            commandText = commandText + string.Format(CultureInfo.InvariantCulture, "{0}={1};", SEEngineProperty.SkinClientSize, newSize);
             // Each entry ends in ';', so values sent this way must not hold a semicolon
             // themselves.
             commandText = commandText + string.Format("{0}={1};", SEEngineProperty.SkinClientVisible, this.FrameClientElement.Visibility == Visibility.Visible);

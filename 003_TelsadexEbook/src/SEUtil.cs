@@ -24,7 +24,8 @@ namespace Telsadex.Ebook
                 if (ppp.Child is UserControl)
                 {
                     var userctl = ppp.Child as UserControl;
-                    return GetAllVisualChilds(userctl.Content as FrameworkElement);
+                    var content = userctl.Content as FrameworkElement;
+                    return content != null ? GetAllVisualChilds(content) : vs.ToArray();
                 }
             }
 
