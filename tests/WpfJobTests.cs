@@ -25,7 +25,7 @@ namespace Tests
         }
 
         [Fact]
-        public void BackupIsCopiedUnderADatedNameOnceAMinuteAndTrimmedOldestFirst()
+        public void BackupIsCopiedUnderADatedNameOnceASecondAndTrimmedOldestFirst()
         {
             string source = Path.Combine(folder, "book.db");
             string backups = Path.Combine(folder, "backups");
@@ -33,6 +33,7 @@ namespace Tests
             File.WriteAllText(Path.Combine(backups, "book.db.2020-01-01--10-00.backup"), "old");
             File.WriteAllText(Path.Combine(backups, "book.db.2021-01-01--10-00.backup"), "older than now");
             File.WriteAllText(source, "first");
+            Thread.Sleep(1000 - DateTime.Now.Millisecond);
 
             WpfJob.BackupFile(source, backups, 2);
             File.WriteAllText(source, "second");
@@ -41,7 +42,7 @@ namespace Tests
             string[] names = Directory.GetFiles(backups).Select(Path.GetFileName).OrderBy(n => n).ToArray();
             Assert.Equal(2, names.Length);
             Assert.Equal("book.db.2021-01-01--10-00.backup", names[0]);
-            Assert.Matches(@"^book\.db\.\d{4}-\d\d-\d\d--\d\d-\d\d\.backup$", names[1]);
+            Assert.Matches(@"^book\.db\.\d{4}-\d\d-\d\d--\d\d-\d\d-\d\d\.backup$", names[1]);
             Assert.Equal("first", File.ReadAllText(Path.Combine(backups, names[1])));
         }
 

@@ -281,7 +281,7 @@ namespace Telsadex.Ebook.Interop
                         if (window.WindowStartupLocation == WindowStartupLocation.CenterOwner)
                         {
                             window.WindowStartupLocation = WindowStartupLocation.Manual;
-                            window.SourceInitialized += wnd_SourceInitialized;
+                            window.Loaded += wnd_Loaded;
                         }
 
                         // This blocks until the dialog closes, and then the host is told that the
@@ -304,11 +304,11 @@ namespace Telsadex.Ebook.Interop
             return false;
         }
         /// <summary>
-        /// The dialog is centered over the root grid in screen coordinates once its handle exists.
+        /// The dialog is centered over the root grid in screen coordinates once its layout is done.
         /// For example, a grid at 100,100 that is 400 wide, with a 200-wide dialog, gives Left
         /// equal to 200.
         /// </summary>
-        private void wnd_SourceInitialized(object sender, EventArgs e)
+        private void wnd_Loaded(object sender, EventArgs e)
         {
             Window window = sender as Window;
             FrameworkElement control = this.RootGrid;

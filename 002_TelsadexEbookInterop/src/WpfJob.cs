@@ -121,7 +121,7 @@ namespace Telsadex.Ebook.Interop
                 Directory.CreateDirectory(desFolder);
 
             string fileNameOnly = Path.GetFileName(srcFile);
-            string desFileName = string.Format("{0}.{1}-{2}-{3}--{4}-{5}.backup",
+            string desFileName = string.Format("{0}.{1}-{2}-{3}--{4}-{5}-{6}.backup",
                 fileNameOnly,
                 DateTime.Now.Year.ToString("00"),
                 DateTime.Now.Month.ToString("00"),
