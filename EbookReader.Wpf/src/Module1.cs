@@ -10,7 +10,7 @@ internal static unsafe class Module1
     /// </summary>
     internal static void CloseWpfControl(EbookReader.Wpf.WpfControl* control)
     {
-        IntPtr handlePointer = new IntPtr(*(int*)((byte*)control + 8));
+        IntPtr handlePointer = new IntPtr(control->ManagerHandle);
         // FromIntPtr expects the handle that the native side allocated; the handle is not freed
         // here.
         GCHandle handle = GCHandle.FromIntPtr(handlePointer);
@@ -19,14 +19,14 @@ internal static unsafe class Module1
 
     internal static void SetWpfBackgroundColor(EbookReader.Wpf.WpfControl* control, uint color)
     {
-        IntPtr handlePointer = new IntPtr(*(int*)((byte*)control + 8));
+        IntPtr handlePointer = new IntPtr(control->ManagerHandle);
         GCHandle handle = GCHandle.FromIntPtr(handlePointer);
         ((EbookReader.Wpf.WpfControlManager)handle.Target).SetBackgroundColor(color);
     }
 
     internal static void InvalidateWpfControl(EbookReader.Wpf.WpfControl* control)
     {
-        IntPtr handlePointer = new IntPtr(*(int*)((byte*)control + 8));
+        IntPtr handlePointer = new IntPtr(control->ManagerHandle);
         GCHandle handle = GCHandle.FromIntPtr(handlePointer);
         ((EbookReader.Wpf.WpfControlManager)handle.Target).WpfControlRef.InvalidateVisual();
     }
@@ -36,7 +36,7 @@ internal static unsafe class Module1
     /// </summary>
     internal static HWND__* GetWpfWindowHandle(EbookReader.Wpf.WpfControl* control)
     {
-        IntPtr handlePointer = new IntPtr(*(int*)((byte*)control + 8));
+        IntPtr handlePointer = new IntPtr(control->ManagerHandle);
         GCHandle handle = GCHandle.FromIntPtr(handlePointer);
         IntPtr windowHandle = ((EbookReader.Wpf.WpfControlManager)handle.Target).WpfControlRef.WindowHandle;
         return (HWND__*)windowHandle.ToPointer();
@@ -51,7 +51,7 @@ internal static unsafe class Module1
         Telsadex.Ebook.Interop.WpfControl wpfControl = new Telsadex.Ebook.Interop.WpfControl();
         wpfControl.Create(new IntPtr(parent), new string(windowName), new Int32Rect(x, y, width, height), style, styleEx);
         GCHandle handle = GCHandle.Alloc(new EbookReader.Wpf.WpfControlManager(wpfControl));
-        *(int*)((byte*)control + 8) = GCHandle.ToIntPtr(handle).ToInt32();
+        control->ManagerHandle = GCHandle.ToIntPtr(handle).ToInt32();
     }
 
     /// <summary>
@@ -59,7 +59,7 @@ internal static unsafe class Module1
     /// </summary>
     internal static void SetWpfCallbacks(EbookReader.Wpf.WpfControl* control, int getBackgroundImage, int getBackgroundImageParam, int sendDataToHost, int sendDataToHostParam)
     {
-        IntPtr handlePointer = new IntPtr(*(int*)((byte*)control + 8));
+        IntPtr handlePointer = new IntPtr(control->ManagerHandle);
         GCHandle handle = GCHandle.FromIntPtr(handlePointer);
         EbookReader.Wpf.WpfControlManager manager = (EbookReader.Wpf.WpfControlManager)handle.Target;
         manager.GetBackgroundImage = getBackgroundImage;
@@ -73,7 +73,7 @@ internal static unsafe class Module1
     /// </summary>
     internal static bool OpenWpfUserControlModule(EbookReader.Wpf.WpfControl* control, char* moduleFile, char* className)
     {
-        IntPtr handlePointer = new IntPtr(*(int*)((byte*)control + 8));
+        IntPtr handlePointer = new IntPtr(control->ManagerHandle);
         GCHandle handle = GCHandle.FromIntPtr(handlePointer);
         return ((EbookReader.Wpf.WpfControlManager)handle.Target).WpfControlRef.OpenUserControlModule(new string(moduleFile), new string(className));
     }
@@ -83,7 +83,7 @@ internal static unsafe class Module1
     /// </summary>
     internal static char* SendDataToWpfClient(EbookReader.Wpf.WpfControl* control, char* data)
     {
-        IntPtr handlePointer = new IntPtr(*(int*)((byte*)control + 8));
+        IntPtr handlePointer = new IntPtr(control->ManagerHandle);
         GCHandle handle = GCHandle.FromIntPtr(handlePointer);
         string result = ((EbookReader.Wpf.WpfControlManager)handle.Target).WpfControlRef.SendDataToClient(new string(data));
         return (char*)Marshal.StringToBSTR(result);
