@@ -103,14 +103,14 @@ namespace OrbitApp
         public static Course[] SearchDrives()
         {
             Thread.Sleep(100);
-            var onlines = new List<Course>();
+            var courses = new List<Course>();
             DriveInfo[] drives = DriveInfo.GetDrives();
             foreach (DriveInfo drive in drives)
             {
                 if (!drive.IsReady)
                     continue;
 
-                AddCourse(drive.RootDirectory.FullName, ref onlines);
+                AddCourse(drive.RootDirectory.FullName, ref courses);
 
                 string lanveriaDir = drive.RootDirectory.FullName + "Lanveria";
                 if (!System.IO.Directory.Exists(lanveriaDir))
@@ -119,11 +119,11 @@ namespace OrbitApp
                 string[] roots = System.IO.Directory.GetDirectories(lanveriaDir, "*", SearchOption.TopDirectoryOnly);
                 foreach (string root in roots)
                 {
-                    AddCourse(root + @"\", ref onlines);
+                    AddCourse(root + @"\", ref courses);
                 }
             }
 
-            return onlines.ToArray();
+            return courses.ToArray();
         }
 
         public static string GetEBookFileName(string root)
@@ -208,20 +208,20 @@ namespace OrbitApp
 
         public static bool IsEBook(string fileName)
         {
-            return System.IO.Path.GetExtension(fileName).Equals(".ebook", StringComparison.OrdinalIgnoreCase);
+            return Path.GetExtension(fileName).Equals(".ebook", StringComparison.OrdinalIgnoreCase);
         }
 
         public static void InstallPdfReader()
         {
-            string pgfDir = System.IO.Path.Combine(Environment.CurrentDirectory, @"Redistributes\PDF Library");
-            string pgfExeFileName = System.IO.Path.Combine(pgfDir, "PdfLibrary.exe");
-            var pgfStartInfo = new ProcessStartInfo
+            string pdfLibraryDir = Path.Combine(Environment.CurrentDirectory, @"Redistributes\PDF Library");
+            string pdfLibraryExeFileName = Path.Combine(pdfLibraryDir, "PdfLibrary.exe");
+            var pdfLibraryStartInfo = new ProcessStartInfo
             {
-                FileName = pgfExeFileName,
-                WorkingDirectory = pgfDir
+                FileName = pdfLibraryExeFileName,
+                WorkingDirectory = pdfLibraryDir
             };
 
-            Process.Start(pgfStartInfo).WaitForExit();
+            Process.Start(pdfLibraryStartInfo).WaitForExit();
         }
 
     }
