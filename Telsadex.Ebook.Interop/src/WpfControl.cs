@@ -201,14 +201,14 @@ namespace Telsadex.Ebook.Interop
             if (seAppObject == null)
                 return;
 
-            PropertyInfo commPI = seAppObject.GetType().GetProperty("Comm");
+            PropertyInfo commInfo = seAppObject.GetType().GetProperty("Comm");
             // Beyond the seApp checks, nothing is null-checked, so a missing Comm or InitSender
             // throws and is reported by OpenUserControlModule.
-            object commObject = commPI.GetValue(seAppObject, null);
+            object commObject = commInfo.GetValue(seAppObject, null);
 
-            MethodInfo MI = commObject.GetType().GetMethod("InitSender");
+            MethodInfo initSenderInfo = commObject.GetType().GetMethod("InitSender");
             object[] param = new object[] { this, "OnSendDataToHost" };
-            MI.Invoke(commObject, param);
+            initSenderInfo.Invoke(commObject, param);
 
             this.CommObject = commObject;
             this.CommOnSendDataToClientMethodInfo = commObject.GetType().GetMethod("OnSendDataToClient");
@@ -312,7 +312,6 @@ namespace Telsadex.Ebook.Interop
         {
             Window window = sender as Window;
             FrameworkElement control = this.RootGrid;
-            WindowInteropHelper helper = new WindowInteropHelper(window);
             Point controlOrg = control.PointToScreen(new Point(0, 0));
             window.Left = controlOrg.X + (control.ActualWidth - window.ActualWidth) / 2;
             window.Top = controlOrg.Y + (control.ActualHeight - window.ActualHeight) / 2;

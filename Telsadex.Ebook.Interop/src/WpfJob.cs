@@ -151,7 +151,7 @@ namespace Telsadex.Ebook.Interop
         /// </summary>
         public static void SetCultures(string culture, string uiculture)
         {
-            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(culture);
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(uiculture);
         }
     }
