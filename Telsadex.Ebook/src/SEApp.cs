@@ -634,7 +634,6 @@ namespace Telsadex.Ebook
 
 		public void NavigateTopicId(string id, bool useRecentSound, bool highlightKeywords, bool addToHistory)
 		{
-			SEEngineMethodParameters parameters = new SEEngineMethodParameters();
 			// Topic navigation is a document link in the "(TopicId=...)" form; the id is inserted
 			// without escaping.
 			string link = "(TopicId=" + id + ")";
@@ -1193,10 +1192,10 @@ namespace Telsadex.Ebook
 			// The client area is looked up by name, first "seClientBox" and then "se_ClientBox".
 			// If neither exists, EbookFrameClient stays null and ViewSize falls back to
 			// MainControl.
-			FrameworkElement frameworkElement2 = (frameworkElement.FindName("se" + SEEngineCommand.ClientBox.ToString()) as FrameworkElement) ?? (frameworkElement.FindName("se_" + SEEngineCommand.ClientBox.ToString()) as FrameworkElement);
-			if (frameworkElement2 != null)
+			FrameworkElement clientBox = (frameworkElement.FindName("se" + SEEngineCommand.ClientBox.ToString()) as FrameworkElement) ?? (frameworkElement.FindName("se_" + SEEngineCommand.ClientBox.ToString()) as FrameworkElement);
+			if (clientBox != null)
 			{
-				this.EbookFrameClient = new SEFrameClient(this, frameworkElement2);
+				this.EbookFrameClient = new SEFrameClient(this, clientBox);
 			}
 			// Initialized fires only after CommandManager.Init and the frame client lookup, so
 			// handlers see fully wired commands.
@@ -1248,28 +1247,28 @@ namespace Telsadex.Ebook
 			XDocument dataDocument = XDocument.Parse(data);
 			XElement eventElement = dataDocument.Element("Event");
 			string name = eventElement.Attribute("Name").Value;
-			string notfiyName = name.Substring("Notify".Length);
+			string notifyName = name.Substring("Notify".Length);
 			// Unknown notify names are ignored and return null to the engine instead of throwing,
 			// so newer engine notifications do not break this client.
-			if (!Enum.IsDefined(typeof(SEEngineNotify), notfiyName))
+			if (!Enum.IsDefined(typeof(SEEngineNotify), notifyName))
 			{
 				return null;
 			}
-			SEEngineNotify notify = (SEEngineNotify)Enum.Parse(typeof(SEEngineNotify), notfiyName);
+			SEEngineNotify notify = (SEEngineNotify)Enum.Parse(typeof(SEEngineNotify), notifyName);
 			XElement param1Element = eventElement.Element("Param");
 			XElement param2Element = eventElement.Element("Param2");
 			// Param and Param2 are optional; a missing element becomes null rather than an empty
 			// string, so handlers must accept null.
 			string param1 = (param1Element != null) ? param1Element.Value : null;
 			string param2 = (param2Element != null) ? param2Element.Value : null;
-			SEUpdateViewEventArgs evertArgs = new SEUpdateViewEventArgs(notify, param1, param2);
+			SEUpdateViewEventArgs eventArgs = new SEUpdateViewEventArgs(notify, param1, param2);
 			if (this.UpdateView != null)
 			{
-				this.UpdateView(this, evertArgs);
+				this.UpdateView(this, eventArgs);
 			}
 			// Handlers may set Result on the shared args object, and that value is what goes back
 			// to the engine as the reply to the event.
-			return evertArgs.Result;
+			return eventArgs.Result;
 		}
 
 		protected virtual string OnSendDataToClient(string data)

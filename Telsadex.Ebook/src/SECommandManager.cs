@@ -351,7 +351,7 @@ namespace Telsadex.Ebook
                     textBinding.Mode = BindingMode.OneWay;
 					textBinding.Converter = new SECommandTextConverter();
 
-                    FrameworkElement targetTextObjectFramewrokElement = element;
+                    FrameworkElement targetTextElement = element;
                     if (element is ButtonBase)
                     {
                         object buttonContent = ((ButtonBase)element).Content;
@@ -363,23 +363,23 @@ namespace Telsadex.Ebook
                         }
                         else
                         {
-                            targetTextObjectFramewrokElement = FindFirstTextElement(buttonContent as FrameworkElement);
+                            targetTextElement = FindFirstTextElement(buttonContent as FrameworkElement);
                         }
                     }
-                    if (targetTextObjectFramewrokElement is TextBlock
-                        && targetTextObjectFramewrokElement.GetBindingExpression(TextBlock.TextProperty) == null)
+                    if (targetTextElement is TextBlock
+                        && targetTextElement.GetBindingExpression(TextBlock.TextProperty) == null)
                     {
-                        targetTextObjectFramewrokElement.SetBinding(TextBlock.TextProperty, textBinding);
+                        targetTextElement.SetBinding(TextBlock.TextProperty, textBinding);
                     }
-                    else if (targetTextObjectFramewrokElement is TextBox
-                        && targetTextObjectFramewrokElement.GetBindingExpression(TextBox.TextProperty) == null)
+                    else if (targetTextElement is TextBox
+                        && targetTextElement.GetBindingExpression(TextBox.TextProperty) == null)
                     {
-                        targetTextObjectFramewrokElement.SetBinding(TextBox.TextProperty, textBinding);
+                        targetTextElement.SetBinding(TextBox.TextProperty, textBinding);
                     }
-                    else if (targetTextObjectFramewrokElement is Label
-                        && targetTextObjectFramewrokElement.GetBindingExpression(Label.ContentProperty) == null)
+                    else if (targetTextElement is Label
+                        && targetTextElement.GetBindingExpression(Label.ContentProperty) == null)
                     {
-                        targetTextObjectFramewrokElement.SetBinding(ContentControl.ContentProperty, textBinding);
+                        targetTextElement.SetBinding(ContentControl.ContentProperty, textBinding);
                     }
 
                     // A tooltip is added only when none exists and AutoToolTip allows it. The Text

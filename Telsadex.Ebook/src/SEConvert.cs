@@ -25,9 +25,9 @@ namespace Telsadex.Ebook
         /// <summary>
         /// Same format as ToSize: "x,y", such as "10,20" gives Point(10,20).
         /// </summary>
-        public static Point ToPoint(string strSize)
+        public static Point ToPoint(string strPoint)
         {
-            string[] strs = strSize.Split(new char[] { ',' });
+            string[] strs = strPoint.Split(new char[] { ',' });
             return new Point(double.Parse(strs[0], CultureInfo.InvariantCulture), double.Parse(strs[1], CultureInfo.InvariantCulture));
         }
 

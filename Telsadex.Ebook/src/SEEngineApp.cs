@@ -61,23 +61,23 @@ namespace Telsadex.Ebook {
       }
     }
 
-    public bool GetProperty(SEEngineProperty engineProperty, bool deValue) {
-      string result = GetProperty(engineProperty, deValue.ToString());
-      return SEConvert.ToBoolean(result, deValue);
+    public bool GetProperty(SEEngineProperty engineProperty, bool defValue) {
+      string result = GetProperty(engineProperty, defValue.ToString());
+      return SEConvert.ToBoolean(result, defValue);
     }
-    public uint GetProperty(SEEngineProperty engineProperty, uint deValue) {
-      string result = GetProperty(engineProperty, deValue.ToString());
+    public uint GetProperty(SEEngineProperty engineProperty, uint defValue) {
+      string result = GetProperty(engineProperty, defValue.ToString());
       uint uintResult;
       if (UInt32.TryParse(result, out uintResult)) {
         return uintResult;
       }
-      return deValue;
+      return defValue;
     }
-    public string GetProperty(SEEngineProperty engineProperty, string deValue) {
+    public string GetProperty(SEEngineProperty engineProperty, string defValue) {
       // An empty or null reply is treated as unset and yields the default.
       string result = GetProperty(engineProperty);
       if (String.IsNullOrEmpty(result)) {
-        return deValue;
+        return defValue;
       }
       return result;
     }

@@ -22,9 +22,9 @@ namespace Telsadex.Ebook
         /// "hh:mm:ss" gives "01:02:05". Values above Int32.MaxValue throw. Leading or trailing
         /// spaces and colons are trimmed.
         /// </summary>
-        private static string FormatTime(uint milisecond, string format)
+        private static string FormatTime(uint millisecond, string format)
         {
-            var time = new TimeSpan(0, 0, 0, 0, System.Convert.ToInt32(milisecond));
+            var time = new TimeSpan(0, 0, 0, 0, System.Convert.ToInt32(millisecond));
             if (format.IndexOf("hh") != -1)
             {
                 var h = ((int)Math.Floor(time.TotalHours));

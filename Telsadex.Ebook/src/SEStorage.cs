@@ -75,8 +75,7 @@ namespace Telsadex.Ebook
             var parameters = new SEEngineMethodParameters();
             parameters["File"] = filePath;
             // The engine reply must be valid Base64, else FormatException is thrown.
-            var data = Convert.FromBase64String(EngineApp.InvokeMethod(SEEngineMethod.ActiveStorage_ReadBinaryFile, parameters));
-            return data;
+            return Convert.FromBase64String(EngineApp.InvokeMethod(SEEngineMethod.ActiveStorage_ReadBinaryFile, parameters));
         }
 
         /// <summary>
@@ -91,8 +90,7 @@ namespace Telsadex.Ebook
             {
                 return filePath;
             }
-            var path = EngineApp.InvokeMethod(SEEngineMethod.ActiveStorage_GetFullPath, parameters);
-            return path;
+            return EngineApp.InvokeMethod(SEEngineMethod.ActiveStorage_GetFullPath, parameters);
         }
 
         public bool FileExists(string filePath)
@@ -100,16 +98,14 @@ namespace Telsadex.Ebook
             var parameters = new SEEngineMethodParameters();
             parameters["File"] = filePath;
             // An engine reply that does not convert gives false.
-            var data = SEConvert.ToBoolean(EngineApp.InvokeMethod(SEEngineMethod.ActiveStorage_FileExists, parameters), false);
-            return data;
+            return SEConvert.ToBoolean(EngineApp.InvokeMethod(SEEngineMethod.ActiveStorage_FileExists, parameters), false);
         }
 
         public bool CanWrite(string filePath)
         {
             var parameters = new SEEngineMethodParameters();
             parameters["File"] = filePath;
-            var data = SEConvert.ToBoolean(EngineApp.InvokeMethod(SEEngineMethod.ActiveStorage_CanWrite, parameters), false);
-            return data;
+            return SEConvert.ToBoolean(EngineApp.InvokeMethod(SEEngineMethod.ActiveStorage_CanWrite, parameters), false);
         }
 
         public void CopyFile(string srcFileName, string desFilePath)

@@ -20,11 +20,11 @@ namespace Telsadex.Ebook
 
             if (element is Popup)
             {
-                var ppp = element as Popup;
-                if (ppp.Child is UserControl)
+                var popup = element as Popup;
+                if (popup.Child is UserControl)
                 {
-                    var userctl = ppp.Child as UserControl;
-                    var content = userctl.Content as FrameworkElement;
+                    var userControl = popup.Child as UserControl;
+                    var content = userControl.Content as FrameworkElement;
                     return content != null ? GetAllVisualChilds(content) : vs.ToArray();
                 }
             }

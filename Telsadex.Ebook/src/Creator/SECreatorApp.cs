@@ -94,7 +94,7 @@ namespace Telsadex.Ebook.Creator
             // up with no further registration here.
             commandManager.AllRoutedCommands.AddRange(SECommandManager.GetAllRoutedCommands(CreatorCommands));
         }
-        public static SECreatorApp Create()
+        public static new SECreatorApp Create()
         {
             return new SECreatorApp(new SECreatorEngineApp(), new SECreatorCommandManager());
         }
@@ -309,12 +309,12 @@ namespace Telsadex.Ebook.Creator
             // Outside the host the sample XML is used and bookId is ignored.
             string xml = IsTelsadexEbookHost ? EngineApp.InvokeMethod(SEEngineMethod.GetActions, parameters) : LocalResource.SampleActionsXml;
             var xDoc = XDocument.Parse(xml);
-            foreach (var pxE in xDoc.Root.Elements("Action"))
+            foreach (var actionElement in xDoc.Root.Elements("Action"))
             {
                 SEAction action = new SEAction();
                 // Passing false makes Serialize read from the element; CreateProject passes true
                 // to write into one.
-                action.Serialize(pxE, false);
+                action.Serialize(actionElement, false);
                 actions.Add(action);
             }
             return actions.ToArray();

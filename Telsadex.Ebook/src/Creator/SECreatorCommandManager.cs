@@ -19,8 +19,7 @@ namespace Telsadex.Ebook.Creator {
     }
     internal override void UpdateElementByCommand(FrameworkElement element, SEEngineCommand elementCommand) {
       base.UpdateElementByCommand(element, elementCommand);
-      SEEngineCommand command = elementCommand;
-      switch (command) {
+      switch (elementCommand) {
         case SEEngineCommand.RecentProjectsList:
           // Only selectors can show and pick a recent project, so other element types bound to
           // this command are left unchanged.

@@ -37,11 +37,11 @@ namespace Telsadex.Ebook.Creator
                 {
                     // For example, FileTypes {"pdf","htm"} becomes the attribute
                     // FileTypes="pdf,htm"; a null array leaves the attribute out.
-                    string ft = FileTypes != null ? string.Join(",", FileTypes) : null;
+                    string fileTypes = FileTypes != null ? string.Join(",", FileTypes) : null;
                     // PluginId, FileTypes and CreateRootTopic become attributes of the element;
                     // SoundFile and FolderPath become child elements.
                     AddNode(element, "PluginId", PluginId, true);
-                    AddNode(element, "FileTypes", ft, true);
+                    AddNode(element, "FileTypes", fileTypes, true);
                     AddNode(element, "CreateRootTopic", CreateRootTopic, true);
                     AddNode(element, "SoundFile", SoundFile, false);
                     AddNode(element, "FolderPath", FolderPath, false);

@@ -34,12 +34,12 @@ namespace Telsadex.Ebook.CustomProperties
                 var propertiesElement = element.Element("Properties");
                 if (propertiesElement != null)
                 {
-                    var prsElements = propertiesElement.Elements("Property");
-                    foreach (var prElement in prsElements)
+                    var propertyElements = propertiesElement.Elements("Property");
+                    foreach (var propertyElement in propertyElements)
                     {
-                        var pr = new SEProperty();
-                        pr.Serialize(prElement, save);
-                        _Properties.Add(pr);
+                        var property = new SEProperty();
+                        property.Serialize(propertyElement, save);
+                        _Properties.Add(property);
                     }
                 }
             }
@@ -119,12 +119,12 @@ namespace Telsadex.Ebook.CustomProperties
                 var itemsElement = element.Element("Items");
                 if (itemsElement != null)
                 {
-                    var iteElements = itemsElement.Elements("Item");
-                    foreach (var iteElement in iteElements)
+                    var itemElements = itemsElement.Elements("Item");
+                    foreach (var itemElement in itemElements)
                     {
-                        var ite = new SEPropertyItem();
-                        ite.Serialize(iteElement, save);
-                        _Items.Add(ite);
+                        var item = new SEPropertyItem();
+                        item.Serialize(itemElement, save);
+                        _Items.Add(item);
                     }
                 }
             }
