@@ -59,7 +59,7 @@ namespace Telsadex.Ebook
             NotifyPropertyChanged(null);
         }
 
-        #region SEUp
+        #region SE Engine Commands
         public string SearchBox { get { return GetString("SearchBox"); } }
         public string NewFolder { get { return GetString("NewFolder"); } }
         public string LocateTopic { get { return GetString("LocateTopic"); } }

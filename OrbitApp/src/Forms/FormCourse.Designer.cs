@@ -11,7 +11,7 @@ namespace OrbitApp.Forms
         #region Windows Form Designer generated code
 
         /// <summary> 
-        /// Clean up all Is being used. 
+        /// Required designer variable.
         /// </summary>
         System.ComponentModel.IContainer components = null;
 
